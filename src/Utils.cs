@@ -72,8 +72,8 @@ namespace Yammy
 				// ëçøç default áðïèçêåýåé ôéìÝò
 				myKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey( @"Software\Yammy" );
 
-				// Only the newly created key is filled in; in this branch no locale is set, so
-				// Localization keeps whatever it had.
+				// Only the newly created key is filled in; the fallback language is loaded.
+				_Localization.Localization.Instance.setLocale(opts.CurrentLanguage);
 				if( myKey != null )
 				{
 					myKey.SetValue("Language",			"English" );
@@ -119,7 +119,7 @@ namespace Yammy
 			foreach( string profile in profiles )
 			{
 				// These subkeys sit beside the profiles but are not accounts, so they are skipped.
-				if( profile.Equals("Alerts") || profile.Equals("Archive") || profile.Equals("YbSkin"))
+				if( profile.Equals("Alerts", System.StringComparison.OrdinalIgnoreCase) || profile.Equals("Archive", System.StringComparison.OrdinalIgnoreCase) || profile.Equals("YbSkin", System.StringComparison.OrdinalIgnoreCase))
 					continue;
 				profileEnabled = false;
 				profileKey = null;
