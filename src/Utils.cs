@@ -80,6 +80,8 @@ namespace Yammy
 					myKey.SetValue("Profile-Path",	opts.YahooProfilesPath );
 				}
 			}
+			if( myKey != null )
+				myKey.Close();
 			return opts;
 		}
 
@@ -98,6 +100,7 @@ namespace Yammy
 
 			myKey.SetValue( "Language"    , opts.CurrentLanguage );
 			myKey.SetValue( "Profile-Path", opts.YahooProfilesPath );
+			myKey.Close();
 		}
 
 		/// <summary>
@@ -180,6 +183,9 @@ namespace Yammy
 				System.IO.StreamReader sr = new System.IO.StreamReader(file,System.Text.Encoding.UTF8);
 				string menuLangName = sr.ReadLine();
 				sr.Close();
+				// An empty file has no name line and gives no menu item
+				if( menuLangName == null )
+					continue;
 
 				string lngFile = System.IO.Path.GetFileName(file);
 				// Drops the four-character ".lng" extension, e.g. "Greek.lng" becomes "Greek".
